@@ -1,4 +1,3 @@
-using System.IO;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.AI;
@@ -102,19 +101,9 @@ public class GuardTests : SceneTest
     public void StateMachineLogsEachMissingPart()
     {
         new GameObject("Guard").AddComponent<AIStateMachine>();
-        TextWriter lConsoleError = System.Console.Error;
-        StringWriter lErrors = new StringWriter();
-        System.Console.SetError(lErrors);
-        try
-        {
-            Engine.Step(0.1f);
-        }
-        finally
-        {
-            System.Console.SetError(lConsoleError);
-        }
-        Assert.Contains("PatrolBehaviour not found!!!", lErrors.ToString());
-        Assert.Contains("SeekAndDestroyBehaviour not found!!!", lErrors.ToString());
-        Assert.Contains("GameManagerComponent not found!!!", lErrors.ToString());
+        string lErrors = ConsoleOf(() => Engine.Step(0.1f));
+        Assert.Contains("PatrolBehaviour not found!!!", lErrors);
+        Assert.Contains("SeekAndDestroyBehaviour not found!!!", lErrors);
+        Assert.Contains("GameManagerComponent not found!!!", lErrors);
     }
 }

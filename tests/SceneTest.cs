@@ -1,3 +1,4 @@
+using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -42,5 +43,25 @@ public abstract class SceneTest
         {
             Engine.Step(aDeltaTime);
         }
+    }
+
+    // what aAction writes to the console, the error stream included
+    protected static string ConsoleOf(System.Action aAction)
+    {
+        TextWriter lOut = System.Console.Out;
+        TextWriter lError = System.Console.Error;
+        StringWriter lWriter = new StringWriter();
+        System.Console.SetOut(lWriter);
+        System.Console.SetError(lWriter);
+        try
+        {
+            aAction();
+        }
+        finally
+        {
+            System.Console.SetOut(lOut);
+            System.Console.SetError(lError);
+        }
+        return lWriter.ToString();
     }
 }

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.IO;
 using System.Reflection;
 using UnityEngine;
 using UnityEngine.AI;
@@ -219,17 +218,7 @@ public class ScriptTests : SceneTest
         lEditor.transform.position = new Vector3(1f, 2f, 3f);
         lEditor.sphereColor = Color.red;
         lEditor.radius = 2f;
-        TextWriter lConsoleOut = System.Console.Out;
-        StringWriter lOut = new StringWriter();
-        System.Console.SetOut(lOut);
-        try
-        {
-            lEditor.gameObject.SendMessage("OnDrawGizmos");
-        }
-        finally
-        {
-            System.Console.SetOut(lConsoleOut);
-        }
-        Assert.Contains("sphere at (1.00, 2.00, 3.00) radius 2.00 RGBA(1.00, 0.00, 0.00, 1.00)", lOut.ToString());
+        string lOut = ConsoleOf(() => lEditor.gameObject.SendMessage("OnDrawGizmos"));
+        Assert.Contains("sphere at (1.00, 2.00, 3.00) radius 2.00 RGBA(1.00, 0.00, 0.00, 1.00)", lOut);
     }
 }
