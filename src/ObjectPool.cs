@@ -24,7 +24,7 @@ public class ObjectPool : MonoBehaviour
         // and only if shouldExpand is set to true.
         for (int i=0; i < amountToPool; ++i)
         {
-            GameObject obj = (GameObject)Instantiate(objectToPool);
+            GameObject obj = Instantiate(objectToPool);
             obj.SetActive(false);
             pooledObjects.Add(obj);
         }
@@ -48,7 +48,7 @@ public class ObjectPool : MonoBehaviour
         if (shouldExpand == true)
         {
             // Create new instance to make the pool grow
-            GameObject obj = (GameObject)Instantiate(objectToPool);
+            GameObject obj = Instantiate(objectToPool);
             obj.SetActive(false);
             pooledObjects.Add(obj);
             return obj;
