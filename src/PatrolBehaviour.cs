@@ -58,7 +58,7 @@ public class PatrolBehaviour : BaseAIBehaviour
             return;
         }
         // next random patrol point (make sure that next number is different than the current)
-        int lNextIdx = Mathf.RoundToInt(Random.Range(0, mTargets.Length));
+        int lNextIdx = Random.Range(0, mTargets.Length);
         // The int overload excludes the max, giving 0 to Length-1; a repeat moves to the next
         // index with wrap-around, so one target stays at 0.
         mCurrentPatrolPointIdx = lNextIdx == mCurrentPatrolPointIdx ? (lNextIdx + 1) % mTargets.Length : lNextIdx;

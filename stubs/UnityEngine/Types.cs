@@ -56,11 +56,6 @@ namespace UnityEngine
         public override string ToString() => $"RGBA({r:0.00}, {g:0.00}, {b:0.00}, {a:0.00})";
     }
 
-    public static class Mathf
-    {
-        public static int RoundToInt(float aF) => (int)MathF.Round(aF);
-    }
-
     public static class Random
     {
         static readonly System.Random sRandom = new System.Random();
