@@ -36,8 +36,7 @@ public abstract class BaseAIBehaviour : MonoBehaviour {
         // the epsilon, so not reached.
         float lDistance = Vector3.Distance(lPos, lTarget);
         // check the distance to the destination point (using the epsilon)
-        bool lRes = lDistance < kReachDestinationEpsilon;
-        return lRes;
+        return lDistance < kReachDestinationEpsilon;
     }
 
     protected void SetAnimatorSpeed(int aSpeed)

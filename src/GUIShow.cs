@@ -36,10 +36,9 @@ public class GUIShow : MonoBehaviour {
     void Update () {
         if (shown)
         {
-            float actual_time = Time.time;
             // With timeout 3, the image hides once more than 3 seconds have passed since the
             // trigger.
-            if (actual_time - t0 > timeout)
+            if (Time.time - t0 > timeout)
             {
                 Debug.Log("Timetoua reached");
                 customImage.enabled = false;

@@ -53,8 +53,7 @@ public class PickUpAble : Interactuable
                 StartCoroutine(DestroyRubble(tmp, 3.0f + 2.0f *Random.value));                
             }
             // Play disappearing sound
-            SoundGenerator sound = GetComponent<SoundGenerator>();
-            sound.Play();
+            GetComponent<SoundGenerator>().Play();
 
             // Make it visually disappear (add any change you need. Lights off,
             // reduce sound, etc...
