@@ -43,14 +43,14 @@ public class PickUpAble : Interactuable
             {
                 // Random.value is in [0, 1], so each piece lands up to 1 unit from the object,
                 // only toward positive x, y and z.
-                Vector3 vector = new Vector3(Random.value, 
+                Vector3 position = new Vector3(Random.value, 
                     Random.value, 
                     Random.value);
-                vector += transform.position;
-                GameObject tmp = Instantiate(rubble, vector, transform.rotation);                
+                position += transform.position;
+                GameObject piece = Instantiate(rubble, position, transform.rotation);                
                 // Each piece lasts 3 to 5 seconds. The coroutine runs on this object, so the
                 // object has to outlive it.
-                StartCoroutine(DestroyRubble(tmp, 3.0f + 2.0f *Random.value));                
+                StartCoroutine(DestroyRubble(piece, 3.0f + 2.0f *Random.value));                
             }
             // Play disappearing sound
             GetComponent<SoundGenerator>().Play();
@@ -76,10 +76,10 @@ public class PickUpAble : Interactuable
     }
 
 
-    IEnumerator DestroyRubble(GameObject o, float delayTime)
+    IEnumerator DestroyRubble(GameObject piece, float delayTime)
     {
         // Destroys rubble objects when needed
         yield return new WaitForSeconds(delayTime);
-        Destroy(o);
+        Destroy(piece);
     }
 }
