@@ -37,7 +37,7 @@ public class Growing : MonoBehaviour
             // Deactivating stops Update. The reset to unit scale means the next activation grows
             // from 1 again.
             gameObject.SetActive(false);
-            transform.localScale = new Vector3(1.0f, 1.0f, 1.0f);
+            transform.localScale = Vector3.one;
         }
     }
 

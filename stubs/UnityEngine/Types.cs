@@ -9,7 +9,7 @@ namespace UnityEngine
     {
         public Vector3 position;
         public Quaternion rotation = Quaternion.identity;
-        public Vector3 localScale = new Vector3(1f, 1f, 1f);
+        public Vector3 localScale = Vector3.one;
     }
 
     public struct Vector3
@@ -23,6 +23,7 @@ namespace UnityEngine
             z = aZ;
         }
 
+        public static Vector3 one => new Vector3(1f, 1f, 1f);
         public float sqrMagnitude => x * x + y * y + z * z;
         public float magnitude => MathF.Sqrt(sqrMagnitude);
         public static float Distance(Vector3 aA, Vector3 aB) => (aA - aB).magnitude;
