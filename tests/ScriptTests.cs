@@ -156,7 +156,7 @@ public class ScriptTests : SceneTest
         Assert.True(lGrowing.gameObject.activeInHierarchy);
         Engine.Step(0.25f);
         Assert.False(lGrowing.gameObject.activeInHierarchy);
-        Assert.Equal(Vector3.one, lGrowing.transform.localScale);
+        Assert.Equal(new Vector3(1f, 1f, 1f), lGrowing.transform.localScale);
     }
 
     [Fact]
